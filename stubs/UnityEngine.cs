@@ -61,12 +61,12 @@ public class MonoBehaviour : Component
 {
     static float time;
     static List<(IEnumerator routine, float until)> routines = [];
-    public void StartCoroutine(IEnumerator routine) { routines.Add((routine, time)); Step(0); }
+    public void StartCoroutine(IEnumerator routine) => Resume(routine);
+    static void Resume(IEnumerator routine) { if (routine.MoveNext()) routines.Add((routine, time + ((routine.Current as WaitForSeconds)?.seconds ?? 0))); }
     public static void Step(float deltaTime) // one frame
     {
         time += deltaTime;
-        foreach (var (routine, until) in routines.ToList())
-            if (until <= time && routines.Remove((routine, until)) && routine.MoveNext())
-                routines.Add((routine, time + ((routine.Current as WaitForSeconds)?.seconds ?? 0)));
+        foreach (var waiting in routines.ToList())
+            if (waiting.until <= time && routines.Remove(waiting)) Resume(waiting.routine);
     }
 }
