@@ -3,9 +3,9 @@ using UnityEngine;
 
 public static class Scene
 {
-    public static (Collider, Rigidbody) Player(string name = "Player_Human")
+    public static (Collider, Rigidbody) Player()
     {
-        var player = new GameObject(name).AddComponent<Rigidbody>();
+        var player = new GameObject("Player_Human").AddComponent<Rigidbody>();
         player.velocity = Vector3.forward * 10;
         var body = new GameObject("Body") { transform = { parent = player.transform } };
         return (new GameObject("Collider") { transform = { parent = body.transform } }.AddComponent<Collider>(), player);
@@ -14,17 +14,16 @@ public static class Scene
     public static Boost Pad(Vector3 forward, Vector3 position = default) =>
         new GameObject("Pad") { transform = { position = position, rotation = new(forward) } }.AddComponent<Boost>();
 
-    public static void Frames(Boost pad, int count)
-    {
-        while (count-- > 0) { pad.gameObject.SendMessage("Update"); MonoBehaviour.Step(0.02f); }
-    }
-
-    public static void Pass(Boost pad, Collider player, int framesAfter = 10)
+    public static void Pass(Boost pad, Collider player, int framesAfter = 10, int fixedSteps = 1)
     {
         pad.gameObject.SendMessage("OnTriggerEnter", player);
-        Frames(pad, 3);
-        pad.gameObject.SendMessage("OnTriggerExit", player);
-        Frames(pad, framesAfter);
+        for (var frame = 1; frame <= 3 + framesAfter; frame++)
+        {
+            for (var step = 0; step < fixedSteps; step++) pad.gameObject.SendMessage("FixedUpdate");
+            pad.gameObject.SendMessage("Update");
+            MonoBehaviour.Step(0.02f * fixedSteps);
+            if (frame == 3) pad.gameObject.SendMessage("OnTriggerExit", player);
+        }
     }
 
     static void Main()

@@ -27,7 +27,7 @@ public class Boost : ModBehaviour
 
     private void OnTriggerEnter(Collider other)
     {
-        if (other.transform.parent.parent.name == "Player_Human")
+        if (other.transform.parent?.parent?.name == "Player_Human")
         {
             PlayerRigidbody = other.transform.parent.parent.GetComponent<Rigidbody>();
             PlayerRigidbody.angularVelocity = Vector3.zero;
@@ -69,7 +69,7 @@ public class Boost : ModBehaviour
     
     private void OnTriggerExit(Collider other)
     {
-        if (other.transform.parent.parent.name == "Player_Human")
+        if (other.transform.parent?.parent?.name == "Player_Human")
         {
             PlayerRigidbody.angularVelocity = PlayerRigidbody.angularVelocity;
             StartCoroutine(TeleportTimer());
@@ -88,7 +88,7 @@ public class Boost : ModBehaviour
         CanTeleport = true;
     }
 
-    private void Update()
+    private void FixedUpdate()
     {
         TriggerCollider = GetComponent<Collider>();
         

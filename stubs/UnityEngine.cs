@@ -44,7 +44,7 @@ public class Transform : Component
 {
     public Transform parent;
     public Vector3 position;
-    public Quaternion rotation = new(Vector3.forward);
+    public Quaternion rotation;
     public Vector3 forward => rotation.forward;
 }
 
@@ -63,7 +63,7 @@ public class MonoBehaviour : Component
     static List<(IEnumerator routine, float until)> routines = [];
     public void StartCoroutine(IEnumerator routine) => Resume(routine);
     static void Resume(IEnumerator routine) { if (routine.MoveNext()) routines.Add((routine, time + ((routine.Current as WaitForSeconds)?.seconds ?? 0))); }
-    public static void Step(float deltaTime) // one frame
+    public static void Step(float deltaTime)
     {
         time += deltaTime;
         foreach (var waiting in routines.ToList())

@@ -9,7 +9,7 @@ public class BoostTests
     {
         var (player, rigidbody) = Player();
         var pad = Pad(new(1, 0, 0));
-        Pass(pad, Player("Crate").Item1, 0);
+        Pass(pad, new GameObject("Rock").AddComponent<Collider>(), 0);
         Pass(pad, player, 2);
         Pass(pad, player);
         Pass(pad, player);
@@ -44,9 +44,7 @@ public class BoostTests
         var (player, rigidbody) = Player();
         var pad = Pad(Vector3.forward);
         pad.IsReversedGravity = true;
-        Pass(pad, player, 1);
-        Assert.Equal(4 * 3 * 9.81 * 0.02, rigidbody.velocity.y, 3);
-        Frames(pad, 10);
-        Assert.True(rigidbody.velocity.y < 10 * 3 * 9.81 * 0.02);
+        Pass(pad, player, 5, 2);
+        Assert.Equal(12 * 3 * 9.81 * 0.02, rigidbody.velocity.y, 3);
     }
 }
